@@ -5,7 +5,7 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
 using GALREVAN.Framework.ApiUtils;
 using GALREVAN.Framework.ApiUtils.Controllers;
-using GALREVAN.Framework.Common.Responses;
+using GALREVAN.Framework.ApiUtils.Responses;
 using GALREVAN.SProduction.Business;
 using GALREVAN.SProduction.Business.Interfaces;
 using GALREVAN.SProduction.Entities;

@@ -1,0 +1,5 @@
+namespace GALREVAN.SProduction.Entities;
+
+public class BomLaborProtection : CodeNameEntity
+{
+}

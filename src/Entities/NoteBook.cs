@@ -1,0 +1,7 @@
+namespace GALREVAN.SProduction.Entities;
+
+public class NoteBook : EntityBase
+{
+    public string Title { get; set; }
+    public string Content { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace GALREVAN.SProduction.Entities;
+
+public class Production : CodeNameEntity
+{
+    public decimal Quantity { get; set; }
+}
