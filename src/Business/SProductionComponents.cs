@@ -1,3 +1,4 @@
+using GALREVAN.SProduction.Business.Interfaces;
 using GALREVAN.SProduction.DB;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
@@ -15,6 +16,10 @@ public static class SProductionComponents
         AppContext.SetSwitch("Npgsql.EnableLegacyTimestampBehavior", true);
         services.AddDbContext<SProductionDbContext>(options =>
             options.UseNpgsql(configuration.GetConnectionString("SProductionDb")));
+        services.AddScoped<IProductionService, ProductionService>();
+        services.AddScoped<IWorkCenterService, WorkCenterService>();
+        services.AddScoped<IWorkingTimeService, WorkingTimeService>();
+        services.AddScoped<INoteBookService, NoteBookService>();
         return services.AddTransient<IStartupFilter, MigrateOnStart>();
     }
 

@@ -40,4 +40,33 @@ public abstract class ApiTest
         Assert.Equal(expected, response.StatusCode);
         return await response.Content.ReadFromJsonAsync<JsonElement>();
     }
+
+    protected static Guid Id(JsonElement response)
+    {
+        return response.GetProperty("data").GetProperty("id").GetGuid();
+    }
+
+    protected static Guid[] ListedIds(JsonElement response)
+    {
+        return response.GetProperty("data").EnumerateArray().Select(r => r.GetProperty("id").GetGuid()).ToArray();
+    }
+
+    /// <summary>
+    /// Creates two records, finds and updates the first, lists with listQuery (which must match the updated first
+    /// record only), deletes both and finds the first gone.
+    /// </summary>
+    protected async Task RoundTripAsync(string route, object first, object second, object update, string field,
+        string listQuery)
+    {
+        var firstId = Id(await SendAsync(HttpMethod.Post, route, first));
+        var secondId = Id(await SendAsync(HttpMethod.Post, route, second));
+        Assert.Equal(firstId, Id(await SendAsync(HttpMethod.Get, $"{route}/{firstId}")));
+        var updated = await SendAsync(HttpMethod.Put, $"{route}/{firstId}", update);
+        Assert.Equal(JsonSerializer.SerializeToElement(update).GetProperty(field).GetString(),
+            updated.GetProperty("data").GetProperty(field).GetString());
+        Assert.Equal(new[] { firstId }, ListedIds(await SendAsync(HttpMethod.Get, route + listQuery)));
+        await SendAsync(HttpMethod.Post, $"{route}/delete/many", new[] { firstId, secondId });
+        await SendAsync(HttpMethod.Get, $"{route}/{firstId}", expected: HttpStatusCode.NotFound);
+        Assert.Empty(ListedIds(await SendAsync(HttpMethod.Get, route)));
+    }
 }
