@@ -20,6 +20,7 @@ public static class SProductionComponents
         services.AddScoped<IWorkCenterService, WorkCenterService>();
         services.AddScoped<IWorkingTimeService, WorkingTimeService>();
         services.AddScoped<INoteBookService, NoteBookService>();
+        services.AddScoped<IBomLaborProtectionService, BomLaborProtectionService>();
         return services.AddTransient<IStartupFilter, MigrateOnStart>();
     }
 
