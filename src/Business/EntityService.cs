@@ -23,9 +23,14 @@ public abstract class EntityService<TEntity> where TEntity : EntityBase
         return DbContext.Set<TEntity>().Where(e => e.ApplicationId == applicationId);
     }
 
+    private Task<TEntity> FindEntityAsync(Guid applicationId, Guid id)
+    {
+        return Query(applicationId).FirstOrDefaultAsync(e => e.Id == id);
+    }
+
     public async Task<Response> FindAsync(Guid applicationId, Guid id)
     {
-        var entity = await Query(applicationId).FirstOrDefaultAsync(e => e.Id == id);
+        var entity = await FindEntityAsync(applicationId, id);
         return entity == null ? NotFound(id) : new ResponseObject<TEntity> { Data = entity };
     }
 
@@ -40,8 +45,12 @@ public abstract class EntityService<TEntity> where TEntity : EntityBase
 
     public async Task<Response> EditAsync(Guid applicationId, TEntity model, Guid userId)
     {
-        var entity = await Query(applicationId).FirstOrDefaultAsync(e => e.Id == model.Id);
-        if (entity == null) return NotFound(model.Id);
+        var entity = await FindEntityAsync(applicationId, model.Id);
+        return entity == null ? NotFound(model.Id) : await UpdateAsync(entity, model, userId);
+    }
+
+    private async Task<Response> UpdateAsync(TEntity entity, TEntity model, Guid userId)
+    {
         model.ApplicationId = entity.ApplicationId;
         model.CreatedByUserId = entity.CreatedByUserId;
         model.LastModifiedByUserId = userId;
@@ -55,9 +64,8 @@ public abstract class EntityService<TEntity> where TEntity : EntityBase
     /// </summary>
     public async Task<Response> SaveAsync(Guid applicationId, TEntity model, Guid userId)
     {
-        return await Query(applicationId).AnyAsync(e => e.Id == model.Id)
-            ? await EditAsync(applicationId, model, userId)
-            : await CreateAsync(applicationId, model, userId);
+        var entity = await FindEntityAsync(applicationId, model.Id);
+        return entity == null ? await CreateAsync(applicationId, model, userId) : await UpdateAsync(entity, model, userId);
     }
 
     public async Task<Response> DeleteManyAsync(Guid applicationId, Guid[] ids)
