@@ -22,10 +22,10 @@ namespace GALREVAN.SProduction.Apis.Controllers;
 [ApiController]
 public class BomLaborProtectionController : ApiControllerBase
 {
-    private readonly IBomLaborProtectionService _bomLaborPrtectionService;
-    public BomLaborProtectionController(IHttpRequestHelper httpRequestHelper, ILogger<ApiControllerBase> logger, IBomLaborProtectionService bomLaborPrtectionService) : base(httpRequestHelper, logger)
+    private readonly IBomLaborProtectionService _bomLaborProtectionService;
+    public BomLaborProtectionController(IHttpRequestHelper httpRequestHelper, ILogger<ApiControllerBase> logger, IBomLaborProtectionService bomLaborProtectionService) : base(httpRequestHelper, logger)
     {
-        _bomLaborPrtectionService = bomLaborPrtectionService;
+        _bomLaborProtectionService = bomLaborProtectionService;
     }
 
     [HttpGet]
@@ -40,7 +40,7 @@ public class BomLaborProtectionController : ApiControllerBase
             BomlaborProtectionRequestModel request = JsonSerializer.Deserialize<BomlaborProtectionRequestModel>(queryString);
             request.PageSize = pageSize;
             request.CurrentPage = currentPage;
-            var result = await _bomLaborPrtectionService.GetFilterAsync(applicationId ?? user.ApplicationId, request);
+            var result = await _bomLaborProtectionService.GetFilterAsync(applicationId ?? user.ApplicationId, request);
 
             return result;
         });
@@ -52,7 +52,7 @@ public class BomLaborProtectionController : ApiControllerBase
     {
         return await ExecuteFunction(async (RequestUser user, Guid? applicationId) =>
         {
-            var result = await _bomLaborPrtectionService.FindAsync(id);
+            var result = await _bomLaborProtectionService.FindAsync(id);
 
             return result;
         });
@@ -68,7 +68,7 @@ public class BomLaborProtectionController : ApiControllerBase
             {
                 applicationId = user.ApplicationId;
             }
-            var response = await _bomLaborPrtectionService.SaveAsync(applicationId.Value, model.Header, model.Details, user.UserId);
+            var response = await _bomLaborProtectionService.SaveAsync(applicationId.Value, model.Header, model.Details, user.UserId);
 
             return response;
         });
@@ -85,7 +85,7 @@ public class BomLaborProtectionController : ApiControllerBase
             {
                 applicationId = user.ApplicationId;
             }
-            var response = await _bomLaborPrtectionService.SaveAsync(applicationId.Value, model.Header, model.Details, user.UserId);
+            var response = await _bomLaborProtectionService.SaveAsync(applicationId.Value, model.Header, model.Details, user.UserId);
 
             return response;
         });
@@ -97,7 +97,7 @@ public class BomLaborProtectionController : ApiControllerBase
     {
         return await ExecuteFunction(async (RequestUser user, Guid? applicationId) =>
         {
-            var response = await _bomLaborPrtectionService.DeleteManyAsync(deleteIds);
+            var response = await _bomLaborProtectionService.DeleteManyAsync(deleteIds);
 
             return response;
         });
