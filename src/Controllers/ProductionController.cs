@@ -48,10 +48,10 @@ public class ProductionController : ApiControllerBase
             // inside queryString.
             queryModel.PageSize = pageSize;
             queryModel.CurrentPage = currentPage;
-            var modelReponse =
+            var modelResponse =
                 await _productionService.GetFilterAsync(applicationId ?? user.ApplicationId,
                     queryModel);
-            return modelReponse;
+            return modelResponse;
         });
     }
 

@@ -48,9 +48,9 @@ public class WorkCenterController : ApiControllerBase
                 queryModel.PageSize = pageSize;
                 queryModel.CurrentPage = currentPage;
 
-                var modelReponse = await _workCenterService.GetFilterAsync(applicationId ?? user.ApplicationId, queryModel);
+                var modelResponse = await _workCenterService.GetFilterAsync(applicationId ?? user.ApplicationId, queryModel);
 
-                return modelReponse;
+                return modelResponse;
             });
         }
 
